@@ -1,10 +1,7 @@
 using UnityEngine;
 using System;
-using SimpleJSON_DAS;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using Pathfinding;
-using DarkArtsStudios.ScreenshotCreator;
 
 public class TPSA_Sounds : MonoBehaviour
 {
