@@ -122,6 +122,7 @@ public class AdManager : MonoBehaviour
 		{
 			goAdLoading.SetActive(true);
 			yield return new WaitForSeconds(1);
+			interstitial.AdClosed += HandleAdClosed1;
 			interstitial.Show();
 			yield return new WaitForSeconds(0.3f);
 			goAdLoading.SetActive(false);

@@ -49,6 +49,14 @@ public class JobTests
 	}
 
 	[Fact]
+	public void ExitShowsTheAdThenQuits()
+	{
+		SceneManager.LoadScene("Main");
+		AdManager.instance.showInterstitialAdBeforeExit();
+		Assert.Matches("(?s)ad shown.*Application quit", output.ToString());
+	}
+
+	[Fact]
 	public void CrossPromoShowsARandomGameAndOpensItsLink()
 	{
 		SceneManager.LoadScene("Main");
