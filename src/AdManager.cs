@@ -38,6 +38,10 @@ public class AdManager : MonoBehaviour
 	{
 		string adUnitId = admob_id;
 
+		// Release the closed ad before its replacement is made.
+		if (interstitial != null) {
+			interstitial.Destroy();
+		}
 		// Create an interstitial.
 		interstitial = new InterstitialAd (adUnitId);
 		// Register for ad events.
