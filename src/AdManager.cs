@@ -126,18 +126,18 @@ public class AdManager : MonoBehaviour
 		{
 			goAdLoading.SetActive(true);
 			yield return new WaitForSeconds(1);
-			interstitial.AdClosed += HandleAdClosed1;
+			interstitial.AdClosed += HandleAdClosedBeforeExit;
 			interstitial.Show();
 			yield return new WaitForSeconds(0.3f);
 			goAdLoading.SetActive(false);
 		} else {
 			yield return new WaitForSeconds(0);
-			interstitial.AdClosed += HandleAdClosed1;
+			interstitial.AdClosed += HandleAdClosedBeforeExit;
 			interstitial.Show();
 		}
 	}
 	
-	void HandleAdClosed1(object sender, EventArgs e)
+	void HandleAdClosedBeforeExit(object sender, EventArgs e)
     {
 		Application.Quit();
     }
