@@ -36,14 +36,12 @@ public class AdManager : MonoBehaviour
 
 	void RequestInterstitial()
 	{
-		string adUnitId = admob_id;
-
 		// Release the closed ad before its replacement is made.
 		if (interstitial != null) {
 			interstitial.Destroy();
 		}
 		// Create an interstitial.
-		interstitial = new InterstitialAd (adUnitId);
+		interstitial = new InterstitialAd (admob_id);
 		// Register for ad events.
 		interstitial.AdClosed += HandleAdClosed;
 		interstitial.AdLoaded += OnAdLoaded;

@@ -45,7 +45,7 @@ public class CrossPromo : MonoBehaviour {
 	}
 	
 	void ProcessGames(XmlNodeList nodes){
-		double randomGame = System.Math.Floor((double)Random.Range(1f,3.99f));
+		double randomGame = System.Math.Floor(Random.Range(1f,3.99f));
 		foreach(XmlNode node in nodes){
 			if(randomGame == System.Convert.ToInt16(node.Attributes.GetNamedItem("id").Value)){
 				promoText = node.SelectSingleNode("promoText").InnerText;
